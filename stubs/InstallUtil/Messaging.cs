@@ -20,7 +20,8 @@ namespace System.Messaging
 
     public enum MessageQueueAccessRights
     {
-        FullControl
+        FullControl,
+        WriteMessage
     }
 
     public class MessageQueueAccessControlEntry

@@ -21,7 +21,7 @@ namespace VALRELIO.Runtime.Installer.Tests
                 Assert.Equal(new[]
                 {
                     @"Path=.\Private$\" + queues[i], "BasePriority=0", "MaximumJournalSize=4294967295", "MaximumQueueSize=4294967295",
-                    "Permission=everyone:FullControl", "Permission=anonymous logon:FullControl",
+                    "Permission=everyone:WriteMessage", "Permission=anonymous logon:WriteMessage",
                     "Permission=network service:FullControl", "Permission=system:FullControl"
                 }, File.ReadAllLines(files[i]));
             }

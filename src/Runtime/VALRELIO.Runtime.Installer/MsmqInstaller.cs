@@ -44,10 +44,10 @@ namespace VALRELIO.Runtime.Installer
         {
             System.Messaging.AccessControlList accessControlList2 = new System.Messaging.AccessControlList();
             System.Messaging.Trustee trustee1 = new System.Messaging.Trustee("everyone");
-            System.Messaging.MessageQueueAccessControlEntry messageQueueAccessControlEntry1 = new System.Messaging.MessageQueueAccessControlEntry(trustee1, System.Messaging.MessageQueueAccessRights.FullControl);
+            System.Messaging.MessageQueueAccessControlEntry messageQueueAccessControlEntry1 = new System.Messaging.MessageQueueAccessControlEntry(trustee1, System.Messaging.MessageQueueAccessRights.WriteMessage);
 
             System.Messaging.Trustee trustee2 = new System.Messaging.Trustee("anonymous logon");
-            System.Messaging.MessageQueueAccessControlEntry messageQueueAccessControlEntry2 = new System.Messaging.MessageQueueAccessControlEntry(trustee2, System.Messaging.MessageQueueAccessRights.FullControl);
+            System.Messaging.MessageQueueAccessControlEntry messageQueueAccessControlEntry2 = new System.Messaging.MessageQueueAccessControlEntry(trustee2, System.Messaging.MessageQueueAccessRights.WriteMessage);
             
 
             System.Messaging.Trustee trustee3 = new System.Messaging.Trustee("network service");

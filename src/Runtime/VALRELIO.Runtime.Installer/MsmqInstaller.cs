@@ -72,14 +72,14 @@ namespace VALRELIO.Runtime.Installer
 
 
 
-            this.valrelioInternalQueueInstaller.BasePriority = ((short)(0));
+            this.valrelioInternalQueueInstaller.BasePriority = 0;
             this.valrelioInternalQueueInstaller.MaximumJournalSize = ((long)(4294967295));
             this.valrelioInternalQueueInstaller.MaximumQueueSize = ((long)(4294967295));
             this.valrelioInternalQueueInstaller.Path = ".\\Private$\\valrelioInnternalMessageQueue";
             this.valrelioInternalQueueInstaller.Permissions = accessControlList2;
 
 
-            this.valrelioInternalReplyQueueInstaller.BasePriority = ((short)(0));
+            this.valrelioInternalReplyQueueInstaller.BasePriority = 0;
             this.valrelioInternalReplyQueueInstaller.MaximumJournalSize = ((long)(4294967295));
             this.valrelioInternalReplyQueueInstaller.MaximumQueueSize = ((long)(4294967295));
             this.valrelioInternalReplyQueueInstaller.Path = ".\\Private$\\valrelioInnternalMessageQueue_reply";
@@ -88,14 +88,14 @@ namespace VALRELIO.Runtime.Installer
             
 
 
-            this.valrelioDataExchangeQueueInstaller.BasePriority = ((short)(0));
+            this.valrelioDataExchangeQueueInstaller.BasePriority = 0;
             this.valrelioDataExchangeQueueInstaller.MaximumJournalSize = ((long)(4294967295));
             this.valrelioDataExchangeQueueInstaller.MaximumQueueSize = ((long)(4294967295));
             this.valrelioDataExchangeQueueInstaller.Path = ".\\Private$\\valrelioDataExchangeMessageQueue";
             this.valrelioDataExchangeQueueInstaller.Permissions = accessControlList2;
 
 
-            this.valrelioDataExchangeReplyQueueInstaller.BasePriority = ((short)(0));
+            this.valrelioDataExchangeReplyQueueInstaller.BasePriority = 0;
             this.valrelioDataExchangeReplyQueueInstaller.MaximumJournalSize = ((long)(4294967295));
             this.valrelioDataExchangeReplyQueueInstaller.MaximumQueueSize = ((long)(4294967295));
             this.valrelioDataExchangeReplyQueueInstaller.Path = ".\\Private$\\valrelioDataExchangeMessageQueue_reply";

@@ -41,6 +41,11 @@ namespace System.Messaging
     {
     }
 
+    public class MessageQueue
+    {
+        public static readonly long InfiniteQueueSize = uint.MaxValue;
+    }
+
     public class MessageQueueInstaller : Installer
     {
         public short BasePriority { get; set; }

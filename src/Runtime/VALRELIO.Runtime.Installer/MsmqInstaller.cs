@@ -73,15 +73,15 @@ namespace VALRELIO.Runtime.Installer
 
 
             this.valrelioInternalQueueInstaller.BasePriority = 0;
-            this.valrelioInternalQueueInstaller.MaximumJournalSize = ((long)(4294967295));
-            this.valrelioInternalQueueInstaller.MaximumQueueSize = ((long)(4294967295));
+            this.valrelioInternalQueueInstaller.MaximumJournalSize = MessageQueue.InfiniteQueueSize;
+            this.valrelioInternalQueueInstaller.MaximumQueueSize = MessageQueue.InfiniteQueueSize;
             this.valrelioInternalQueueInstaller.Path = ".\\Private$\\valrelioInnternalMessageQueue";
             this.valrelioInternalQueueInstaller.Permissions = accessControlList2;
 
 
             this.valrelioInternalReplyQueueInstaller.BasePriority = 0;
-            this.valrelioInternalReplyQueueInstaller.MaximumJournalSize = ((long)(4294967295));
-            this.valrelioInternalReplyQueueInstaller.MaximumQueueSize = ((long)(4294967295));
+            this.valrelioInternalReplyQueueInstaller.MaximumJournalSize = MessageQueue.InfiniteQueueSize;
+            this.valrelioInternalReplyQueueInstaller.MaximumQueueSize = MessageQueue.InfiniteQueueSize;
             this.valrelioInternalReplyQueueInstaller.Path = ".\\Private$\\valrelioInnternalMessageQueue_reply";
             this.valrelioInternalReplyQueueInstaller.Permissions = accessControlList2;
 
@@ -89,15 +89,15 @@ namespace VALRELIO.Runtime.Installer
 
 
             this.valrelioDataExchangeQueueInstaller.BasePriority = 0;
-            this.valrelioDataExchangeQueueInstaller.MaximumJournalSize = ((long)(4294967295));
-            this.valrelioDataExchangeQueueInstaller.MaximumQueueSize = ((long)(4294967295));
+            this.valrelioDataExchangeQueueInstaller.MaximumJournalSize = MessageQueue.InfiniteQueueSize;
+            this.valrelioDataExchangeQueueInstaller.MaximumQueueSize = MessageQueue.InfiniteQueueSize;
             this.valrelioDataExchangeQueueInstaller.Path = ".\\Private$\\valrelioDataExchangeMessageQueue";
             this.valrelioDataExchangeQueueInstaller.Permissions = accessControlList2;
 
 
             this.valrelioDataExchangeReplyQueueInstaller.BasePriority = 0;
-            this.valrelioDataExchangeReplyQueueInstaller.MaximumJournalSize = ((long)(4294967295));
-            this.valrelioDataExchangeReplyQueueInstaller.MaximumQueueSize = ((long)(4294967295));
+            this.valrelioDataExchangeReplyQueueInstaller.MaximumJournalSize = MessageQueue.InfiniteQueueSize;
+            this.valrelioDataExchangeReplyQueueInstaller.MaximumQueueSize = MessageQueue.InfiniteQueueSize;
             this.valrelioDataExchangeReplyQueueInstaller.Path = ".\\Private$\\valrelioDataExchangeMessageQueue_reply";
             this.valrelioDataExchangeReplyQueueInstaller.Permissions = accessControlList2;
 
